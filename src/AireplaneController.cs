@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class AireplaneController : MonoBehaviour
+{
+
+    public GameObject blastparticles;
+    public GameObject blastparticlesclone;
+
+    void Start()
+    {
+
+    }
+
+
+
+    void Update()
+    {
+
+
+
+    }
+
+    /// <summary>
+    /// Trigger-based check: anything tagged Ground or Destination counts as success, so touching
+    /// the ground alone also reports success.
+    /// </summary>
+    void OnTriggerEnter(Collider hit)
+    {
+
+        if (hit.GetComponent<Collider>().tag != "Ground" && hit.GetComponent<Collider>().tag != "Destination")
+        {
+            print(hit.GetComponent<Collider>().name);
+            // No guard against re-entry; each new trigger contact spawns another blast and opens
+            // another dialog.
+            blastparticlesclone = Instantiate(blastparticles, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+            GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Failed();            
+        }
+        else
+        {
+          GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();         
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Replacement for the NGUI UI kit's inventory example (the kit cannot be had): what a character wears.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class InvEquipment : MonoBehaviour
+{
+    readonly Dictionary<InvBaseItem.Slot, InvGameItem> mItems = new Dictionary<InvBaseItem.Slot, InvGameItem>();
+
+    /// <summary>Puts the item in its base item's slot and returns what was there.</summary>
+    public InvGameItem Equip(InvGameItem item)
+    {
+        return Replace(item.baseItem.slot, item);
+    }
+
+    /// <summary>Puts the item (or nothing) in the slot and returns what was there.</summary>
+    public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
+    {
+        InvGameItem previous = GetItem(slot);
+        mItems[slot] = item;
+        return previous;
+    }
+
+    public InvGameItem GetItem(InvBaseItem.Slot slot)
+    {
+        InvGameItem item;
+        return mItems.TryGetValue(slot, out item) ? item : null;
+    }
+}

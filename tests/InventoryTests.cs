@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+public class InventoryTests
+{
+    static InvDatabase Database()
+    {
+        Runner.Load(1);
+        InvDatabase.list.Clear();
+        InvDatabase database = new GameObject("Database").AddComponent<InvDatabase>();
+        database.items.Add(new InvBaseItem { id = 1, slot = InvBaseItem.Slot.Weapon, minItemLevel = 5, maxItemLevel = 10 });
+        database.items.Add(new InvBaseItem { id = 2, slot = InvBaseItem.Slot.Body });
+        return database;
+    }
+
+    [Fact]
+    public void EquipItemsEquipsTheListedIdsWarnsOnAnUnknownOneAndRemovesItself()
+    {
+        InvDatabase database = Database();
+        GameObject hero = new GameObject("Hero");
+        hero.AddComponent<EquipItems>().itemIDs = new[] { 1, 2, 99 };
+        TextWriter console = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try { Runner.Step(0.02f); } finally { Console.SetError(console); }
+        InvEquipment equipment = hero.GetComponent<InvEquipment>();
+        InvGameItem weapon = equipment.GetItem(InvBaseItem.Slot.Weapon);
+        Assert.Same(database.items[0], weapon.baseItem);
+        Assert.InRange(weapon.itemLevel, 5, 10);
+        Assert.True(Enum.IsDefined(weapon.quality));
+        Assert.Same(database.items[1], equipment.GetItem(InvBaseItem.Slot.Body).baseItem);
+        Assert.Contains("Can't resolve the item ID of 99", log.ToString());
+        Assert.Null(hero.GetComponent<EquipItems>());
+    }
+
+    [Fact]
+    public void EquipItemsWithoutIdsOnlyRemovesItself()
+    {
+        Database();
+        GameObject hero = new GameObject("Hero");
+        hero.AddComponent<EquipItems>();
+        Runner.Step(0.02f);
+        Assert.Null(hero.GetComponent<EquipItems>());
+        Assert.Null(hero.GetComponent<InvEquipment>());
+    }
+
+    [Fact]
+    public void EquipRandomItemEquipsAnItemOfTheFirstDatabaseOnAClick()
+    {
+        InvDatabase database = Database();
+        database.items.RemoveAt(1);
+        InvEquipment equipment = new GameObject("Hero").AddComponent<InvEquipment>();
+        GameObject button = new GameObject("Button");
+        button.AddComponent<EquipRandomItem>().equipment = equipment;
+        Runner.Step(0.02f);
+        button.SendMessage("OnClick");
+        InvGameItem item = equipment.GetItem(InvBaseItem.Slot.Weapon);
+        Assert.Same(database.items[0], item.baseItem);
+        Assert.InRange(item.itemLevel, 5, 10);
+    }
+
+    [Fact]
+    public void EquipRandomItemWithoutEquipmentDoesNothing()
+    {
+        Runner.Load(1);
+        InvDatabase.list.Clear();
+        GameObject button = new GameObject("Button");
+        button.AddComponent<EquipRandomItem>();
+        button.SendMessage("OnClick");
+    }
+
+    [Fact]
+    public void UIEquipmentSlotShowsItsSlotAndSwapsTheHeldItemOnAClick()
+    {
+        InvDatabase database = Database();
+        InvEquipment equipment = new GameObject("Hero").AddComponent<InvEquipment>();
+        InvGameItem sword = new InvGameItem(1, database.items[0]), axe = new InvGameItem(1, database.items[0]);
+        equipment.Equip(sword);
+        UIEquipmentSlot slot = new GameObject("Weapon Slot").AddComponent<UIEquipmentSlot>();
+        slot.equipment = equipment;
+        slot.slot = InvBaseItem.Slot.Weapon;
+        Runner.Step(0.02f);
+        Assert.Same(sword, slot.shownItem);
+        UIItemSlot.draggedItem = axe;
+        slot.gameObject.SendMessage("OnClick");
+        Assert.Same(axe, equipment.GetItem(InvBaseItem.Slot.Weapon));
+        Assert.Same(sword, UIItemSlot.draggedItem);
+        Runner.Step(0.02f);
+        Assert.Same(axe, slot.shownItem);
+    }
+
+    [Fact]
+    public void UIEquipmentSlotWithoutEquipmentHandsTheHeldItemBack()
+    {
+        InvDatabase database = Database();
+        UIEquipmentSlot slot = new GameObject("Weapon Slot").AddComponent<UIEquipmentSlot>();
+        InvGameItem axe = new InvGameItem(1, database.items[0]);
+        UIItemSlot.draggedItem = axe;
+        slot.gameObject.SendMessage("OnClick");
+        Runner.Step(0.02f);
+        Assert.Same(axe, UIItemSlot.draggedItem);
+        Assert.Null(slot.shownItem);
+    }
+}

@@ -48,29 +48,21 @@ static class Program
         boyWorking.drivecar = driveCar;
         boyWorking.destination = destination;
         Runner.Wire();
-        Runner.Step(0.1f);
-        Show("The level starts");
-
-        Runner.ControllerHit(player, counter);
-        Runner.Step(0.1f);
-        Show("The boy picks up the pizza at the counter");
-
-        Runner.ControllerHit(player, driveCar);
-        Runner.Step(0.1f);
-        Show("The boy gets into the car");
-
-        Runner.Collide(car, wall);
-        Runner.Step(0.1f);
-        Show("The car hits a wall");
-
-        Runner.ControllerHit(player, destination);
-        Runner.Step(1f);
-        Show("The pizza reaches the customer");
+        Play("The level starts", () => { }, 0.1f);
+        Play("The boy picks up the pizza at the counter", () => Runner.ControllerHit(player, counter), 0.1f);
+        Play("The boy gets into the car", () => Runner.ControllerHit(player, driveCar), 0.1f);
+        Play("The car hits a wall", () => Runner.Collide(car, wall), 0.1f);
+        Play("The pizza reaches the customer", () => Runner.ControllerHit(player, destination), 1f);
     }
 
-    /// <summary>What the player sees after a step: lives, controls and the open dialog.</summary>
-    static void Show(string step)
+    /// <summary>
+    /// Delivers the player's contact, steps the frames after it and prints what the player sees: lives,
+    /// controls and the open dialog.
+    /// </summary>
+    static void Play(string step, Action contact, float seconds)
     {
+        contact();
+        Runner.Step(seconds);
         int icons = Enumerable.Range(1, 5).Count(i => GameObject.Find("life" + i) != null);
         bool driving = GameObject.Find("race").GetComponent<UITexture>().enabled;
         string dialog = GameObject.Find("successdialog") != null ? "success" : GameObject.Find("faileddialog") != null ? "failure" : "none";

@@ -50,6 +50,9 @@ public class CrashTests
         Assert.False(Level.Failure);
         Runner.Step(0.1f);
         Assert.True(Level.Failure);
+        GameObject.Find("faileddialog").SetActive(false);
+        Runner.Step(1f);
+        Assert.False(Level.Failure);
     }
 
     [Fact]

@@ -144,8 +144,8 @@ public class PlaneTests
         Plane<PlaneWork>();
         Image[] controls = PlaneControls();
         Level.Begin();
-        Level.Thing("Field", "Ground", z: 5f);
-        Level.Thing("Wingman", "Player", x: -5f);
+        Level.Thing("Wingman", "Player", z: 5f);
+        Level.Thing("Field", "Ground", x: -5f);
         Runner.Step(2f);
         Assert.All(controls, c => Assert.True(c.enabled));
         Assert.False(Level.Success || Level.Failure);

@@ -13,7 +13,7 @@ public class InvBaseItem
     }
 
     public int id;
-    public Slot slot = Slot.None;
-    public int minItemLevel = 1;
-    public int maxItemLevel = 50;
+    public Slot slot;
+    public int minItemLevel;
+    public int maxItemLevel;
 }

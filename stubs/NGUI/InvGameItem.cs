@@ -20,8 +20,8 @@ public class InvGameItem
 
     public int id;
     public InvBaseItem baseItem;
-    public Quality quality = Quality.Common;
-    public int itemLevel = 1;
+    public Quality quality;
+    public int itemLevel;
 
     public InvGameItem(int id, InvBaseItem baseItem)
     {

@@ -28,6 +28,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             mActive = value;
+            if (!value) Scene.StopDeadRoutines();
         }
 
         public T GetComponent<T>()

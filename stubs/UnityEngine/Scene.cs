@@ -78,6 +78,12 @@ namespace UnityEngine
             return !script.destroyed && script.gameObject.activeInHierarchy;
         }
 
+        /// <summary>A coroutine ends when its object is deactivated or destroyed.</summary>
+        internal static void StopDeadRoutines()
+        {
+            routines.RemoveAll(r => !Alive(r.owner));
+        }
+
         /// <summary>
         /// One frame: Awake, Start before the first Update, FixedUpdate, Update, coroutines, then the
         /// destroys that are due.
@@ -118,8 +124,7 @@ namespace UnityEngine
             }
             foreach (Routine routine in routines.ToArray())
             {
-                if (!Alive(routine.owner)) routines.Remove(routine);
-                else if (routine.frame < frame && now + 1e-6 >= routine.until) Advance(routine);
+                if (routines.Contains(routine) && routine.frame < frame && now + 1e-6 >= routine.until) Advance(routine);
             }
             foreach (Pending pending in destroys.ToArray())
             {
@@ -127,6 +132,7 @@ namespace UnityEngine
                 destroys.Remove(pending);
                 Remove(pending.target);
             }
+            StopDeadRoutines();
         }
 
         static void Remove(Object target)

@@ -68,7 +68,7 @@ public class CrashTests
         Level.Begin();
         Runner.Collide(car, walker);
         Runner.Step(0.1f);
-        Assert.False(GameObject.Find("carcamera") != null);
+        Assert.Null(GameObject.Find("carcamera"));
         Assert.True(camera.GetComponent<Camera>().enabled);
         Level.Follows(camera, walker);
         Assert.False(walker.GetComponent<CharterScript>().enabled);

@@ -9,7 +9,7 @@ namespace UnityHost
 {
     public static class Runner
     {
-        public const float FrameTime = 0.02f;
+        const float FrameTime = 0.02f;
 
         /// <summary>Empties the scene for the level index, with time running and no input.</summary>
         public static void Load(int level)

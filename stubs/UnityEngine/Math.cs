@@ -25,7 +25,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 
         internal static Vector3 Cross(Vector3 a, Vector3 b)
@@ -88,10 +87,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Nothing is drawn, so a colour holds no values.</summary>
     public struct Color
     {
-        public float r, g, b, a;
-
-        public static Color red { get { return new Color { r = 1f, a = 1f }; } }
+        public static Color red { get { return new Color(); } }
     }
 }

@@ -90,6 +90,7 @@ public class PlaneWork : MonoBehaviour
             {
                 
                 ritehit.transform.gameObject.SetActive(false);
+                arrowplane.SetActive(false);
                 StartCoroutine("LevelComplete");
             }
             if (ritehit.collider.tag != "Destination" && ritehit.collider.tag != "Ground" && ritehit.collider.tag != "Player")

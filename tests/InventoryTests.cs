@@ -9,7 +9,6 @@ public class InventoryTests
     static InvDatabase Database()
     {
         Runner.Load(1);
-        InvDatabase.list.Clear();
         InvDatabase database = new GameObject("Database").AddComponent<InvDatabase>();
         database.items.Add(new InvBaseItem { id = 1, slot = InvBaseItem.Slot.Weapon, minItemLevel = 5, maxItemLevel = 10 });
         database.items.Add(new InvBaseItem { id = 2, slot = InvBaseItem.Slot.Body });
@@ -48,8 +47,10 @@ public class InventoryTests
     }
 
     [Fact]
-    public void EquipRandomItemEquipsAnItemOfTheFirstDatabaseOnAClick()
+    public void EquipRandomItemEquipsAnItemOfTheLoadedLevelsDatabaseOnAClick()
     {
+        Database().items.RemoveAt(0);
+        Runner.Step(0.02f);
         InvDatabase database = Database();
         database.items.RemoveAt(1);
         InvEquipment equipment = new GameObject("Hero").AddComponent<InvEquipment>();
@@ -65,31 +66,53 @@ public class InventoryTests
     [Fact]
     public void EquipRandomItemWithoutEquipmentDoesNothing()
     {
-        Runner.Load(1);
-        InvDatabase.list.Clear();
+        Database();
+        InvEquipment equipment = new GameObject("Hero").AddComponent<InvEquipment>();
         GameObject button = new GameObject("Button");
         button.AddComponent<EquipRandomItem>();
+        Runner.Step(0.02f);
         button.SendMessage("OnClick");
+        Assert.Null(equipment.GetItem(InvBaseItem.Slot.Weapon));
+        Assert.Null(equipment.GetItem(InvBaseItem.Slot.Body));
+    }
+
+    /// <summary>A hero who wears the sword, and the hero's weapon slot on the screen.</summary>
+    static UIEquipmentSlot WeaponSlot(InvGameItem sword)
+    {
+        InvEquipment equipment = new GameObject("Hero").AddComponent<InvEquipment>();
+        equipment.Equip(sword);
+        UIEquipmentSlot slot = new GameObject("Weapon Slot").AddComponent<UIEquipmentSlot>();
+        slot.equipment = equipment;
+        slot.slot = InvBaseItem.Slot.Weapon;
+        return slot;
     }
 
     [Fact]
     public void UIEquipmentSlotShowsItsSlotAndSwapsTheHeldItemOnAClick()
     {
         InvDatabase database = Database();
-        InvEquipment equipment = new GameObject("Hero").AddComponent<InvEquipment>();
         InvGameItem sword = new InvGameItem(1, database.items[0]), axe = new InvGameItem(1, database.items[0]);
-        equipment.Equip(sword);
-        UIEquipmentSlot slot = new GameObject("Weapon Slot").AddComponent<UIEquipmentSlot>();
-        slot.equipment = equipment;
-        slot.slot = InvBaseItem.Slot.Weapon;
+        UIEquipmentSlot slot = WeaponSlot(sword);
         Runner.Step(0.02f);
         Assert.Same(sword, slot.shownItem);
         UIItemSlot.draggedItem = axe;
         slot.gameObject.SendMessage("OnClick");
-        Assert.Same(axe, equipment.GetItem(InvBaseItem.Slot.Weapon));
+        Assert.Same(axe, slot.equipment.GetItem(InvBaseItem.Slot.Weapon));
         Assert.Same(sword, UIItemSlot.draggedItem);
         Runner.Step(0.02f);
         Assert.Same(axe, slot.shownItem);
+    }
+
+    [Fact]
+    public void UIEquipmentSlotKeepsAnItemOfAnotherKindOnTheCursor()
+    {
+        InvDatabase database = Database();
+        InvGameItem sword = new InvGameItem(1, database.items[0]), mail = new InvGameItem(2, database.items[1]);
+        UIEquipmentSlot slot = WeaponSlot(sword);
+        UIItemSlot.draggedItem = mail;
+        slot.gameObject.SendMessage("OnClick");
+        Assert.Same(sword, slot.equipment.GetItem(InvBaseItem.Slot.Weapon));
+        Assert.Same(mail, UIItemSlot.draggedItem);
     }
 
     [Fact]

@@ -107,13 +107,16 @@ public class PlaneTests
         return images;
     }
 
-    [Fact]
-    public void PlaneWorkHidesTheDestinationAndTheControlsOnSuccess()
+    [Theory]
+    [InlineData(0f, 9f)]
+    [InlineData(-15f, 0f)]
+    [InlineData(15f, 0f)]
+    public void PlaneWorkHidesTheDestinationAndTheControlsOnSuccess(float x, float z)
     {
         GameObject plane = Plane<PlaneWork>();
         Image[] controls = PlaneControls();
         Level.Begin();
-        GameObject destination = Level.Thing("Airport", "Destination", z: 9f);
+        GameObject destination = Level.Thing("Airport", "Destination", x: x, z: z);
         Runner.Step(0.02f);
         Assert.False(destination.activeSelf);
         Assert.Null(GameObject.Find("arrowplane"));

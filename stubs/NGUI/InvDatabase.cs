@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class InvDatabase : MonoBehaviour
 {
-    /// <summary>Every database of the level, in the order they woke.</summary>
+    /// <summary>Every database of the loaded level, in the order they woke.</summary>
     public static List<InvDatabase> list = new List<InvDatabase>();
 
     public List<InvBaseItem> items = new List<InvBaseItem>();
@@ -12,6 +12,11 @@ public class InvDatabase : MonoBehaviour
     void Awake()
     {
         list.Add(this);
+    }
+
+    void OnDestroy()
+    {
+        list.Remove(this);
     }
 
     /// <summary>The item kind with this id in any database; null when none has it.</summary>

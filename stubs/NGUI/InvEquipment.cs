@@ -12,9 +12,13 @@ public class InvEquipment : MonoBehaviour
         return Replace(item.baseItem.slot, item);
     }
 
-    /// <summary>Puts the item (or nothing) in the slot and returns what was there.</summary>
+    /// <summary>
+    /// Puts the item (or nothing) in the slot and returns what was there; an item of another slot's
+    /// kind is handed back and the slot stays as it is.
+    /// </summary>
     public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
     {
+        if (item != null && item.baseItem.slot != slot) return item;
         InvGameItem previous = GetItem(slot);
         mItems[slot] = item;
         return previous;

@@ -143,13 +143,22 @@ namespace UnityEngine
             if (component != null)
             {
                 component.gameObject.components.Remove(component);
+                Destroyed(component);
                 return;
             }
             GameObject go = (GameObject)target;
             foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
             go.transform.parent = null;
             go.components.ForEach(c => c.destroyed = true);
+            go.components.ForEach(Destroyed);
             objects.Remove(go);
+        }
+
+        /// <summary>A script that woke gets OnDestroy as it goes, with its object or the level.</summary>
+        static void Destroyed(Component component)
+        {
+            MonoBehaviour script = component as MonoBehaviour;
+            if (script != null && script.awoken) Call(script, "OnDestroy", null);
         }
 
         internal static GameObject Clone(GameObject original, Transform parent)

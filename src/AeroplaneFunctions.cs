@@ -27,6 +27,9 @@ public class AeroplaneFunctions : MonoBehaviour
     public Vector3 leftoffSets;
     public Vector3 rightoffSets;
 
+    /// <summary>Set by the first coroutine that ends the level; later ones end at once.</summary>
+    bool levelEnded;
+
     void Start()
     {
         LevelStart.count = 3;
@@ -44,8 +47,8 @@ public class AeroplaneFunctions : MonoBehaviour
         if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 10))
         {
 
-            // Nothing stops these checks from firing again, so every frame the ray still touches a
-            // collider starts another coroutine, and with it another blast and dialog.
+            // These checks fire again on every frame the ray still touches a collider; levelEnded
+            // lets only the first coroutine show its blast and dialog.
             if (hit.collider.tag == "Destination")
             {
                 transform.GetComponent<Rigidbody>().isKinematic = true;                
@@ -111,6 +114,8 @@ public class AeroplaneFunctions : MonoBehaviour
 
     IEnumerator LevelFailed()
     {
+        if (levelEnded) yield break;
+        levelEnded = true;
         yield return new WaitForSeconds(0.1f);
         // The blast appears 1.5 units above the plane, not at blastpos.
         blastclone = Instantiate(blast, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z), transform.rotation);
@@ -121,6 +126,8 @@ public class AeroplaneFunctions : MonoBehaviour
     }
     IEnumerator LevelComplete()
     {
+        if (levelEnded) yield break;
+        levelEnded = true;
         yield return new WaitForSeconds(1);
         GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
     }

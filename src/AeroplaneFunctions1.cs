@@ -20,6 +20,9 @@ public class AeroplaneFunctions1 : MonoBehaviour {
     public Vector3 frontoffSets;
     Vector3 rayOrg;
 
+    /// <summary>Set by the first coroutine that ends the level; later ones end at once.</summary>
+    bool levelEnded;
+
     void Start()
     {
        
@@ -54,6 +57,8 @@ public class AeroplaneFunctions1 : MonoBehaviour {
 
     IEnumerator LevelFailed()
     {
+        if (levelEnded) yield break;
+        levelEnded = true;
         yield return new WaitForSeconds(0.1f);
         arrow.SetActive(false);
         blastclone = Instantiate(blast, blastpos.transform.position, blastpos.transform.rotation);
@@ -66,6 +71,8 @@ public class AeroplaneFunctions1 : MonoBehaviour {
     }
     IEnumerator LevelComplete()
     {
+        if (levelEnded) yield break;
+        levelEnded = true;
         yield return new WaitForSeconds(0.01f);
         GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
     }

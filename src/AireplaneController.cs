@@ -21,8 +21,8 @@ public class AireplaneController : MonoBehaviour
     }
 
     /// <summary>
-    /// Trigger-based check: anything tagged Ground or Destination counts as success, so touching
-    /// the ground alone also reports success.
+    /// Trigger-based check: a Destination contact counts as success, a Ground contact is ignored,
+    /// and anything else fails.
     /// </summary>
     void OnTriggerEnter(Collider hit)
     {
@@ -35,7 +35,7 @@ public class AireplaneController : MonoBehaviour
             blastparticlesclone = Instantiate(blastparticles, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
             GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Failed();            
         }
-        else
+        else if (hit.GetComponent<Collider>().tag == "Destination")
         {
           GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();         
         }

@@ -37,7 +37,8 @@ public class PizzaCarWorking : MonoBehaviour {
 	public int lifecount;
 
 	/// <summary>
-	/// Stops LevelFail from starting again on every frame while lifecount stays at 5 or above.
+	/// Stops LevelFail from starting again on every frame while lifecount stays at 5 or above, or on
+	/// another walker.
 	/// </summary>
 	private bool levelFailStarted;
 
@@ -97,7 +98,10 @@ public class PizzaCarWorking : MonoBehaviour {
 			maincamera.SendMessageUpwards ("SetTar");
 			hit.collider.transform.GetComponent<CharterScript> ().enabled = false;
 			hit.collider.gameObject.GetComponent<Animation>().CrossFade ("death");
-			StartCoroutine ("LevelFail");
+			if (!levelFailStarted) {
+				levelFailStarted = true;
+				StartCoroutine ("LevelFail");
+			}
 		}
 
 

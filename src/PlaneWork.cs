@@ -30,6 +30,9 @@ public class PlaneWork : MonoBehaviour
     public GameObject planeracebackground;
     public GameObject planeracehandle;
     public GameObject arrowplane;
+
+    /// <summary>Set by the first coroutine that ends the level; later ones end at once.</summary>
+    bool levelEnded;
     // Use this for initialization
     void Start()
     {
@@ -106,6 +109,8 @@ public class PlaneWork : MonoBehaviour
     /// </summary>
     IEnumerator LevelFailed()
     {
+        if (levelEnded) yield break;
+        levelEnded = true;
         yield return new WaitForSeconds(0.1f);
         GetComponent<Rigidbody>().isKinematic = true;
         planeleft.GetComponent<Image>().enabled = false;
@@ -126,6 +131,8 @@ public class PlaneWork : MonoBehaviour
     /// </summary>
     IEnumerator LevelComplete()
     {
+        if (levelEnded) yield break;
+        levelEnded = true;
         yield return new WaitForSeconds(0.1f);
         GetComponent<Rigidbody>().isKinematic = true;
         planeleft.GetComponent<Image>().enabled = false;

@@ -14,6 +14,9 @@ public class PoliceBusWorking : MonoBehaviour
     public GameObject life4;
     public GameObject life5;
     public GameObject lifes;
+
+    /// <summary>Stops LevelFail from starting again on every frame while lifecount stays at 5 or above.</summary>
+    private bool levelFailStarted;
     // Use this for initialization
     void Start()
     {
@@ -58,7 +61,11 @@ public class PoliceBusWorking : MonoBehaviour
             life1.SetActive(false);
             
            
-            StartCoroutine("LevelFail");
+            if (!levelFailStarted)
+            {
+                levelFailStarted = true;
+                StartCoroutine("LevelFail");
+            }
         }
     }
     void OnTriggerEnter(Collider hit)

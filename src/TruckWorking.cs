@@ -51,6 +51,11 @@ public class TruckWorking : MonoBehaviour {
 	/// </summary>
 	public int lifecount;
 
+	/// <summary>
+	/// Stops LevelFail from starting again on every frame while lifecount stays at 5 or above, or on
+	/// another walker.
+	/// </summary>
+	private bool levelFailStarted;
 
 
 	// Use this for initialization
@@ -100,7 +105,11 @@ public class TruckWorking : MonoBehaviour {
 			life1.SetActive(false);			
 			// Coroutines here are started by string name, so renaming a coroutine method silently
 			// stops it from running.
-			StartCoroutine("LevelFail");		
+			if(!levelFailStarted)
+			{
+				levelFailStarted = true;
+				StartCoroutine("LevelFail");
+			}
 			
 
 			
@@ -161,7 +170,11 @@ public class TruckWorking : MonoBehaviour {
 			hit.collider.transform.GetComponent<CharterScript>().enabled = false;
 			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
 		
-			StartCoroutine("LevelFail");
+			if(!levelFailStarted)
+			{
+				levelFailStarted = true;
+				StartCoroutine("LevelFail");
+			}
 
 		}
 

@@ -73,8 +73,18 @@ public class CrashTests
         Level.Follows(camera, walker);
         Assert.False(walker.GetComponent<CharterScript>().enabled);
         Assert.True(walker.GetComponent<Animation>().IsPlaying("death"));
+        Runner.Collide(car, walker);
         Runner.Step(4f);
         Assert.True(Level.Failure);
+        FailedDialogStaysClosed();
+    }
+
+    /// <summary>The level fails once: a later crash or walker opens the dialog no more.</summary>
+    static void FailedDialogStaysClosed()
+    {
+        GameObject.Find("faileddialog").SetActive(false);
+        Runner.Step(4.2f);
+        Assert.False(Level.Failure);
     }
 
     [Fact]
@@ -146,6 +156,7 @@ public class CrashTests
         Assert.False(Level.Failure);
         Runner.Step(1f);
         Assert.True(Level.Failure);
+        FailedDialogStaysClosed();
     }
 
     [Fact]
@@ -194,7 +205,7 @@ public class CrashTests
     }
 
     [Fact]
-    public void TruckLosesALifeAndFailsOnAWalker()
+    public void TruckLosesALifeAndFailsOnAWalkerOnceThoughFiveCrashesFollow()
     {
         GameObject truck = Car<TruckWorking>();
         Level.Textures("truckrace", "truckbrake", "truckhandbrake", "truckleft", "truckright");
@@ -206,8 +217,10 @@ public class CrashTests
         Assert.False(lives[4].activeSelf);
         Assert.True(truck.GetComponent<Rigidbody>().isKinematic);
         Assert.True(walker.GetComponent<Animation>().IsPlaying("death"));
+        for (int crash = 2; crash <= 5; crash++) Runner.Collide(truck, Level.Thing("Wall"));
         Runner.Step(4f);
         Assert.True(Level.Failure);
+        FailedDialogStaysClosed();
     }
 
     [Fact]

@@ -15,12 +15,13 @@ public class PlaneTests
     }
 
     [Fact]
-    public void AeroplaneFunctionsSucceedsOnADestinationAhead()
+    public void AeroplaneFunctionsSucceedsOnADestinationAheadThoughAWallStandsAtTheSide()
     {
         LevelStart.count = 0;
         GameObject plane = Plane<AeroplaneFunctions>();
         Level.Begin();
         Level.Thing("Field", "Destination", z: 5f);
+        Level.Thing("Tower", x: -12f);
         Runner.Step(0.5f);
         Assert.Equal(3, LevelStart.count);
         Assert.True(plane.GetComponent<Rigidbody>().isKinematic);
@@ -28,6 +29,7 @@ public class PlaneTests
         Runner.Step(0.6f);
         Assert.True(Level.Success);
         Assert.False(Level.Failure);
+        Assert.Null(GameObject.Find("blast(Clone)"));
     }
 
     [Fact]
@@ -42,6 +44,15 @@ public class PlaneTests
         Runner.Step(1f);
         Assert.True(Level.Failure);
         Assert.False(Level.Success);
+        ClosedDialogStaysClosed("faileddialog");
+    }
+
+    /// <summary>An obstacle or destination that stays in the ray opens no dialog again.</summary>
+    static void ClosedDialogStaysClosed(string dialog)
+    {
+        GameObject.Find(dialog).SetActive(false);
+        Runner.Step(1.2f);
+        Assert.False(Level.Success || Level.Failure);
     }
 
     [Theory]
@@ -66,6 +77,9 @@ public class PlaneTests
         Level.Thing("Bird", y: 1.5f);
         Runner.Step(0.2f);
         Assert.Equal("(4.00, 5.00, 6.00)", GameObject.Find("blast(Clone)").transform.position.ToString());
+        Object.Destroy(GameObject.Find("blast(Clone)"));
+        Runner.Step(0.1f);
+        Assert.Null(GameObject.Find("blast(Clone)"));
         Assert.Null(GameObject.Find("arrow"));
         Runner.Step(1f);
         Assert.Null(GameObject.Find("plane"));
@@ -84,19 +98,22 @@ public class PlaneTests
         Assert.Null(GameObject.Find("arrow"));
         Assert.True(Level.Success);
         Assert.False(Level.Failure);
+        Level.Thing("Bird", y: 1f);
+        ClosedDialogStaysClosed("successdialog");
     }
 
     [Theory]
-    [InlineData("Tree", false)]
-    [InlineData("Ground", true)]
-    public void AireplaneControllerFailsOnAnObstacleAndSucceedsOnTheGround(string tag, bool success)
+    [InlineData("Tree", false, true)]
+    [InlineData("Destination", true, false)]
+    [InlineData("Ground", false, false)]
+    public void AireplaneControllerFailsOnAnObstacleSucceedsOnTheDestinationAndIgnoresTheGround(string tag, bool success, bool failure)
     {
         GameObject plane = Plane<AireplaneController>();
         Level.Begin();
         Runner.Trigger(plane, Level.Thing("Thing", tag));
         Assert.Equal(success, Level.Success);
-        Assert.Equal(!success, Level.Failure);
-        Assert.Equal(!success, GameObject.Find("blastparticles(Clone)") != null);
+        Assert.Equal(failure, Level.Failure);
+        Assert.Equal(failure, GameObject.Find("blastparticles(Clone)") != null);
     }
 
     static Image[] PlaneControls()
@@ -139,6 +156,7 @@ public class PlaneTests
         Assert.False(Level.Failure);
         Runner.Step(1f);
         Assert.True(Level.Failure);
+        ClosedDialogStaysClosed("faileddialog");
     }
 
     [Fact]

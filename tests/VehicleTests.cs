@@ -96,6 +96,10 @@ public class VehicleTests
         Assert.Equal(25f, car.CurrentSteerAngle);
         Assert.True(car.transform.position.z > 5f);
         Assert.True(car.transform.position.x > 0.5f);
+        float held = car.transform.position.z;
+        Runner.SetAxis("Jump", 1f);
+        Runner.Step(0.5f);
+        Assert.Equal(held, car.transform.position.z);
     }
 
     [Fact]

@@ -22,7 +22,7 @@ namespace UnityStandardAssets.Vehicles.Car
             float h = CrossPlatformInputManager.GetAxis("Horizontal");
             float v = CrossPlatformInputManager.GetAxis("Vertical");
             #if !MOBILE_INPUT
-            float handbrake = 0f;
+            float handbrake = CrossPlatformInputManager.GetAxis("Jump");
             m_Car.Move(h, v, v, handbrake);
             #else
             m_Car.Move(h, v, v, 0f);

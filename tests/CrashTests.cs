@@ -73,10 +73,8 @@ public class CrashTests
         Level.Follows(camera, walker);
         Assert.False(walker.GetComponent<CharterScript>().enabled);
         Assert.True(walker.GetComponent<Animation>().IsPlaying("death"));
-        Runner.Collide(car, walker);
         Runner.Step(4f);
         Assert.True(Level.Failure);
-        FailedDialogStaysClosed();
     }
 
     /// <summary>The level fails once: a later crash or walker opens the dialog no more.</summary>

@@ -50,9 +50,7 @@ public class CrashTests
         Assert.False(Level.Failure);
         Runner.Step(0.1f);
         Assert.True(Level.Failure);
-        GameObject.Find("faileddialog").SetActive(false);
-        Runner.Step(1f);
-        Assert.False(Level.Failure);
+        Level.ClosedDialogStaysClosed("faileddialog", 1f);
     }
 
     [Fact]
@@ -75,14 +73,6 @@ public class CrashTests
         Assert.True(walker.GetComponent<Animation>().IsPlaying("death"));
         Runner.Step(4f);
         Assert.True(Level.Failure);
-    }
-
-    /// <summary>The level fails once: a later crash or walker opens the dialog no more.</summary>
-    static void FailedDialogStaysClosed()
-    {
-        GameObject.Find("faileddialog").SetActive(false);
-        Runner.Step(4.2f);
-        Assert.False(Level.Failure);
     }
 
     [Fact]
@@ -154,7 +144,7 @@ public class CrashTests
         Assert.False(Level.Failure);
         Runner.Step(1f);
         Assert.True(Level.Failure);
-        FailedDialogStaysClosed();
+        Level.ClosedDialogStaysClosed("faileddialog", 4.2f);
     }
 
     [Fact]
@@ -218,7 +208,7 @@ public class CrashTests
         for (int crash = 2; crash <= 5; crash++) Runner.Collide(truck, Level.Thing("Wall"));
         Runner.Step(4f);
         Assert.True(Level.Failure);
-        FailedDialogStaysClosed();
+        Level.ClosedDialogStaysClosed("faileddialog", 4.2f);
     }
 
     [Fact]

@@ -34,6 +34,14 @@ static class Level
     public static bool Success { get { return GameObject.Find("successdialog") != null; } }
     public static bool Failure { get { return GameObject.Find("faileddialog") != null; } }
 
+    /// <summary>The level ends once: what stays in a ray, or a later crash, opens no dialog again.</summary>
+    public static void ClosedDialogStaysClosed(string dialog, float seconds)
+    {
+        GameObject.Find(dialog).SetActive(false);
+        Runner.Step(seconds);
+        Assert.False(Success || Failure);
+    }
+
     public static GameObject Thing(string name, string tag = "Untagged", float x = 0f, float y = 0f, float z = 0f, bool active = true)
     {
         GameObject thing = new GameObject(name) { tag = tag };

@@ -44,15 +44,7 @@ public class PlaneTests
         Runner.Step(1f);
         Assert.True(Level.Failure);
         Assert.False(Level.Success);
-        ClosedDialogStaysClosed("faileddialog");
-    }
-
-    /// <summary>An obstacle or destination that stays in the ray opens no dialog again.</summary>
-    static void ClosedDialogStaysClosed(string dialog)
-    {
-        GameObject.Find(dialog).SetActive(false);
-        Runner.Step(1.2f);
-        Assert.False(Level.Success || Level.Failure);
+        Level.ClosedDialogStaysClosed("faileddialog", 1.2f);
     }
 
     [Theory]
@@ -99,7 +91,7 @@ public class PlaneTests
         Assert.True(Level.Success);
         Assert.False(Level.Failure);
         Level.Thing("Bird", y: 1f);
-        ClosedDialogStaysClosed("successdialog");
+        Level.ClosedDialogStaysClosed("successdialog", 1.2f);
     }
 
     [Theory]
@@ -156,7 +148,7 @@ public class PlaneTests
         Assert.False(Level.Failure);
         Runner.Step(1f);
         Assert.True(Level.Failure);
-        ClosedDialogStaysClosed("faileddialog");
+        Level.ClosedDialogStaysClosed("faileddialog", 1.2f);
     }
 
     [Fact]

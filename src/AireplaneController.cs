@@ -27,15 +27,15 @@ public class AireplaneController : MonoBehaviour
     void OnTriggerEnter(Collider hit)
     {
 
-        if (hit.GetComponent<Collider>().tag != "Ground" && hit.GetComponent<Collider>().tag != "Destination")
+        if (hit.tag != "Ground" && hit.tag != "Destination")
         {
-            print(hit.GetComponent<Collider>().name);
+            print(hit.name);
             // No guard against re-entry; each new trigger contact spawns another blast and opens
             // another dialog.
             blastparticlesclone = Instantiate(blastparticles, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
             GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Failed();            
         }
-        else if (hit.GetComponent<Collider>().tag == "Destination")
+        else if (hit.tag == "Destination")
         {
           GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();         
         }

@@ -71,7 +71,7 @@ public class PoliceBusWorking : MonoBehaviour
     void OnTriggerEnter(Collider hit)
     {
         // Matches the collider's object name, not its tag.
-        if (hit.GetComponent<Collider>().name == "AD")
+        if (hit.name == "AD")
         {
             hit.gameObject.SetActive(false);
             // Freezes the bus before the success dialog appears 1 s later.

@@ -16,7 +16,7 @@ public class TruckWoring : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider hit){
 		
-		if (hit.GetComponent<Collider>().name == "Destination")
+		if (hit.name == "Destination")
 		{	
 			GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 		}

@@ -124,7 +124,7 @@ public class TruckWorking : MonoBehaviour {
 		if(Application.loadedLevel ==3 ||Application.loadedLevel ==10 )
 		{
 			// The collider name must match this string exactly.
-			if(hit.GetComponent<Collider>().name == "Destination 3")
+			if(hit.name == "Destination 3")
 			{
 				// Making the body kinematic stops physics from moving the truck after arrival.
 				transform.GetComponent<Rigidbody>().isKinematic = true;

@@ -89,7 +89,7 @@ public class VehicleTransportationController : MonoBehaviour
 	{
 		// This compares the trigger's GameObject name, so a renamed destination object silently
 		// stops the route.
-		if(hit.GetComponent<Collider>().name == "Destination 1")
+		if(hit.name == "Destination 1")
 		{
 			if(Bike1)
 			{
@@ -97,7 +97,7 @@ public class VehicleTransportationController : MonoBehaviour
 				{
 					// Destroy is deferred to the end of the frame, so the lines below still run.
 					// Removing the marker keeps it from triggering again.
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Bike1Dummy.SetActive(true);
 					Bike2Use.SetActive(true);
 					Destination2.SetActive(true);
@@ -106,7 +106,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 16)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Bike1Dummy.SetActive(true);
 					QBike1Use.SetActive(true);
 					Destination2.SetActive(true);
@@ -115,7 +115,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 5 || Application.loadedLevel == 10)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					// The flag is cleared as well as the component disabled, because disabled
 					// MonoBehaviours still get trigger messages.
 					Bike1Use.GetComponent<VehicleTransportationController>().Bike1 = false;
@@ -126,7 +126,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 18)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Bike1Use.GetComponent<VehicleTransportationController>().Bike1 = false;
 					Bike1Use.GetComponent<VehicleTransportationController>().enabled = false;
 					Bike1Use.SetActive(false);
@@ -135,7 +135,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 12)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Bike1Dummy.SetActive(true);
 					// Picks a dummy by child index, so reordering the children of "Dummy Vehicles"
 					// changes which one is hidden.
@@ -150,14 +150,14 @@ public class VehicleTransportationController : MonoBehaviour
 			{
 				if(Application.loadedLevel == 21)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Destroy(PoliceCar1Use);
 					GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
 				}
 				
 				if(Application.loadedLevel == 6 || Application.loadedLevel == 13 || Application.loadedLevel == 22)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					PoliceCar1Dummy.SetActive(true);
 					PoliceCar2Use.SetActive(true);
 					Destination2.SetActive(true);
@@ -166,7 +166,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 19)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					PoliceCar1Dummy.SetActive(true);
 					QBike2Use.SetActive(true);
 					Destination2.SetActive(true);
@@ -175,7 +175,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 8 || Application.loadedLevel == 15)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					PoliceCar1Use.GetComponent<VehicleTransportationController>().PoliceCar1 = false;
 					PoliceCar1Use.GetComponent<VehicleTransportationController>().enabled = false;
 					PoliceCar1Use.SetActive(false);
@@ -187,7 +187,7 @@ public class VehicleTransportationController : MonoBehaviour
 			{
 				if(Application.loadedLevel == 21)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Destroy(PoliceCar1Use);	
 					GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
 				}
@@ -197,20 +197,20 @@ public class VehicleTransportationController : MonoBehaviour
 
 		// In levels 8 and 15, PoliceCar2 reaches Destination 2 first and hands over to PoliceCar1,
 		// which finishes at Destination 1.
-		if(hit.GetComponent<Collider>().name == "Destination 2")
+		if(hit.name == "Destination 2")
 		{
 			if(QBike1)
 			{
 				if(Application.loadedLevel == 16)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					QBike1Use.SetActive(false);
 				   	GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
 				}
 
 				if(Application.loadedLevel == 18)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Destination1.SetActive(true);
 					Bike1Dummy.SetActive(false);
 					Bike1Use.SetActive(true);
@@ -221,7 +221,7 @@ public class VehicleTransportationController : MonoBehaviour
 			{
 				if(Application.loadedLevel == 3)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Bike2Dummy.SetActive(true);
 					Bike2Use.SetActive(false);
 					GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
@@ -229,7 +229,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 5)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Bike2Dummy.SetActive(true);
 					
 					Destination1.SetActive(true);
@@ -240,7 +240,7 @@ public class VehicleTransportationController : MonoBehaviour
 				
 				if(Application.loadedLevel == 9)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					Bike2Dummy.SetActive(true);
 					
 					Destination5.SetActive(true);
@@ -251,7 +251,7 @@ public class VehicleTransportationController : MonoBehaviour
 				
 				if(Application.loadedLevel == 10)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					GameObject.Find("Dummy Vehicles").transform.GetChild(1).gameObject.SetActive(true);
 					
 					Destination1.SetActive(true);
@@ -262,7 +262,7 @@ public class VehicleTransportationController : MonoBehaviour
 			
 				if(Application.loadedLevel == 12)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					GameObject.Find("Dummy Vehicles").transform.GetChild(4).gameObject.SetActive(false);
 					Destination3.SetActive(true);
 					Bike2Dummy.SetActive(true);
@@ -275,7 +275,7 @@ public class VehicleTransportationController : MonoBehaviour
 			{
 				if(Application.loadedLevel == 19)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					QBike2Use.SetActive(false);
 					GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
 				}
@@ -285,7 +285,7 @@ public class VehicleTransportationController : MonoBehaviour
 			{
 				if(Application.loadedLevel == 6 || Application.loadedLevel == 13 || Application.loadedLevel == 22)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					PoliceCar2Dummy.SetActive(true);
 					PoliceCar2Use.SetActive(false);
 					GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
@@ -293,7 +293,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 				if(Application.loadedLevel == 8 || Application.loadedLevel == 15)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					PoliceCar2Dummy.SetActive(true);
 					Destination1.SetActive(true);
 					PoliceCar1Dummy.SetActive(false);
@@ -306,7 +306,7 @@ public class VehicleTransportationController : MonoBehaviour
 			{
 				if(Application.loadedLevel == 21)
 				{
-					Destroy(hit.GetComponent<Collider>().gameObject);
+					Destroy(hit.gameObject);
 					QBike2Dummy.SetActive(true);
 					
 					Destination1.SetActive(true);
@@ -320,11 +320,11 @@ public class VehicleTransportationController : MonoBehaviour
 
 		// Only the QBike1 flag reacts here. Other vehicles pass through Destination 3 with no
 		// effect.
-		if(hit.GetComponent<Collider>().name == "Destination 3" && QBike1)
+		if(hit.name == "Destination 3" && QBike1)
 		{
 			if(Application.loadedLevel == 9)
 			{
-				Destroy(hit.GetComponent<Collider>().gameObject);
+				Destroy(hit.gameObject);
 				QBike1Dummy.SetActive(true);
 				QBike2Use.SetActive(true);
 				Destination4.SetActive(true);
@@ -333,7 +333,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 			if(Application.loadedLevel == 10)
 			{
-				Destroy(hit.GetComponent<Collider>().gameObject);
+				Destroy(hit.gameObject);
 				GameObject.Find("Dummy Vehicles").transform.GetChild(0).gameObject.SetActive(true);
 				// Swaps which child of the truck dummy is visible. This depends on the truck
 				// dummy's child order.
@@ -347,7 +347,7 @@ public class VehicleTransportationController : MonoBehaviour
 
 			if(Application.loadedLevel == 12)
 			{
-				Destroy(hit.GetComponent<Collider>().gameObject);
+				Destroy(hit.gameObject);
 				QBike1Dummy.SetActive(true);
 				QBike2Dummy.SetActive(false);
 				QBike2Use.SetActive(true);
@@ -356,11 +356,11 @@ public class VehicleTransportationController : MonoBehaviour
 			}
 		}//Destination3 end
 
-		if(hit.GetComponent<Collider>().name == "Destination 4" && QBike2)
+		if(hit.name == "Destination 4" && QBike2)
 		{
 			if(Application.loadedLevel == 9)
 			{
-				Destroy(hit.GetComponent<Collider>().gameObject);
+				Destroy(hit.gameObject);
 				QBike2Dummy.SetActive(true);
 				Bike1Use.SetActive(true);
 				TruckDummy.transform.GetChild(1).gameObject.SetActive(false);
@@ -373,7 +373,7 @@ public class VehicleTransportationController : MonoBehaviour
 			// success.
 			if(Application.loadedLevel == 10)
 			{
-				Destroy(hit.GetComponent<Collider>().gameObject);
+				Destroy(hit.gameObject);
 				QBike2Dummy.SetActive(true);
 				QBike1Dummy.SetActive(false);
 				QBike1Use.SetActive(true);
@@ -385,17 +385,17 @@ public class VehicleTransportationController : MonoBehaviour
 			// (4).
 			if(Application.loadedLevel == 12)
 			{
-				Destroy(hit.GetComponent<Collider>().gameObject);
+				Destroy(hit.gameObject);
 				Destroy(QBike2Use);
 				GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Success();
 			}
 		}//Destination4 end
 
-		if(hit.GetComponent<Collider>().name == "Destination 5" && Truck)
+		if(hit.name == "Destination 5" && Truck)
 		{
 			if(Application.loadedLevel == 9)
 			{
-				Destroy(hit.GetComponent<Collider>().gameObject);
+				Destroy(hit.gameObject);
 				TruckUse.GetComponent<VehicleTransportationController>().Truck = false;
 				TruckUse.GetComponent<VehicleTransportationController>().enabled = false;
 				TruckUse.SetActive(false);

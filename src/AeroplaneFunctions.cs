@@ -39,12 +39,11 @@ public class AeroplaneFunctions : MonoBehaviour
     {
 
         Vector3 fwd = raycube.transform.TransformDirection(Vector3.forward);
-        Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x,
-                                frontoffSets.y, frontoffSets.z), fwd * 10, Color.red);
+        Debug.DrawRay(raycube.transform.position + frontoffSets, fwd * 10, Color.red);
 
         // The origin offset is added in world space, not rotated with raycube, so it stays fixed
         // while the plane turns; only the direction follows the plane.
-        if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 10))
+        if (Physics.Raycast(raycube.transform.position + frontoffSets, fwd, out hit, 10))
         {
 
             // These checks fire again on every frame the ray still touches a collider; levelEnded
@@ -68,11 +67,10 @@ public class AeroplaneFunctions : MonoBehaviour
             
         }
         Vector3 Lfwd = raycube.transform.TransformDirection(Vector3.left);
-        Debug.DrawRay(raycube.transform.position + new Vector3(leftoffSets.x,
-                                leftoffSets.y, leftoffSets.z), Lfwd * 15, Color.red);
+        Debug.DrawRay(raycube.transform.position + leftoffSets, Lfwd * 15, Color.red);
         // Side rays reach 15 units against 10 for the front ray, so side obstacles are caught from
         // farther away.
-        if (Physics.Raycast(raycube.transform.position + new Vector3(leftoffSets.x, leftoffSets.y, leftoffSets.z), Lfwd, out lefthit, 15))
+        if (Physics.Raycast(raycube.transform.position + leftoffSets, Lfwd, out lefthit, 15))
         {
 
             if (lefthit.collider.tag == "Destination")
@@ -90,9 +88,8 @@ public class AeroplaneFunctions : MonoBehaviour
 
         }
         Vector3 Rfwd = raycube.transform.TransformDirection(Vector3.right);
-        Debug.DrawRay(raycube.transform.position + new Vector3(rightoffSets.x,
-                                rightoffSets.y, rightoffSets.z), Rfwd * 15, Color.red);
-        if (Physics.Raycast(raycube.transform.position + new Vector3(rightoffSets.x, rightoffSets.y, rightoffSets.z), Rfwd, out righthit, 15))
+        Debug.DrawRay(raycube.transform.position + rightoffSets, Rfwd * 15, Color.red);
+        if (Physics.Raycast(raycube.transform.position + rightoffSets, Rfwd, out righthit, 15))
         {
 
             if (righthit.collider.tag == "Destination")

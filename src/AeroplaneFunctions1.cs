@@ -32,10 +32,9 @@ public class AeroplaneFunctions1 : MonoBehaviour {
     {    
         Vector3 fwd = transform.TransformDirection(Vector3.up);
         // The debug line is drawn 3 units long, but the real test reaches only 2.
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x,
-                                frontoffSets.y, frontoffSets.z), fwd * 3, Color.red);
+        Debug.DrawRay(transform.position + frontoffSets, fwd * 3, Color.red);
 
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 2))
+        if (Physics.Raycast(transform.position + frontoffSets, fwd, out hit, 2))
         {
             print("My DST" + hit.collider.tag);
             print("My Fail" + hit.collider.name);

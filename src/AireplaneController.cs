@@ -32,7 +32,7 @@ public class AireplaneController : MonoBehaviour
             print(hit.name);
             // No guard against re-entry; each new trigger contact spawns another blast and opens
             // another dialog.
-            blastparticlesclone = Instantiate(blastparticles, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+            blastparticlesclone = Instantiate(blastparticles, transform.position, transform.rotation);
             GameObject.Find("Main Camera").GetComponent<GameDialogs>().Dia_Failed();            
         }
         else if (hit.tag == "Destination")

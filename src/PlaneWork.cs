@@ -46,12 +46,12 @@ public class PlaneWork : MonoBehaviour
         // The 12f and 12.5f scales only set the debug line length. The hit range is the Raycast
         // maxDistance: 11 in front and 20 at the sides.
         Vector3 fwd = raycube.transform.TransformDirection(Vector3.forward * 12f);
-        Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+        Debug.DrawRay(raycube.transform.position + frontoffSets, fwd, Color.red);
         Vector3 left = raycubeleft.transform.TransformDirection(Vector3.left * 12.5f);
-        Debug.DrawRay(raycubeleft.transform.position + new Vector3(leftoffsets.x, leftoffsets.y, leftoffsets.z), left, Color.red);
+        Debug.DrawRay(raycubeleft.transform.position + leftoffsets, left, Color.red);
         Vector3 right = raycuberight.transform.TransformDirection(Vector3.right * 12.5f);
-        Debug.DrawRay(raycuberight.transform.position + new Vector3(rightoffsets.x, rightoffsets.y, rightoffsets.z), right, Color.red);
-        if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 11))
+        Debug.DrawRay(raycuberight.transform.position + rightoffsets, right, Color.red);
+        if (Physics.Raycast(raycube.transform.position + frontoffSets, fwd, out hit, 11))
        {
            
             if (hit.collider.tag == "Destination")
@@ -72,7 +72,7 @@ public class PlaneWork : MonoBehaviour
                 StartCoroutine("LevelFailed");
             }
         }
-        if (Physics.Raycast(raycubeleft.transform.position + new Vector3(leftoffsets.x, leftoffsets.y, leftoffsets.z), left, out lefthit, 20))
+        if (Physics.Raycast(raycubeleft.transform.position + leftoffsets, left, out lefthit, 20))
         {
             if (lefthit.collider.tag == "Destination")
             {
@@ -87,7 +87,7 @@ public class PlaneWork : MonoBehaviour
                 StartCoroutine("LevelFailed");
             }
         }
-        if (Physics.Raycast(raycuberight.transform.position + new Vector3(rightoffsets.x, rightoffsets.y, rightoffsets.z), right, out ritehit, 20))
+        if (Physics.Raycast(raycuberight.transform.position + rightoffsets, right, out ritehit, 20))
         {
             if (ritehit.collider.tag == "Destination")
             {

@@ -109,11 +109,7 @@ public class StickPrisonWorking : MonoBehaviour {
 				arrow1.SetActive (false);
 				// In this branch no dummy is shown; instead the deactivated character itself is
 				// moved to the stickmanpos marker, copying position and rotation.
-				stickprison1.transform.position=new Vector3( 
-				
-					stickmanpos.transform.position.x,
-					stickmanpos.transform.position.y,
-					stickmanpos.transform.position.z);
+				stickprison1.transform.position=stickmanpos.transform.position;
 				stickprison1.transform.rotation=stickmanpos.transform.rotation;
 				JoystickEvent.stickmancounter++;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("StickMan2");

@@ -102,11 +102,7 @@ public class StickPrisonWorking2 : MonoBehaviour {
 				arrow3.SetActive (true);
 				// Moving an inactive object still takes effect, so the character is in place when
 				// it is activated again.
-				stickprison2.transform.position=new Vector3( 
-				
-					stickmanpos.transform.position.x,
-					stickmanpos.transform.position.y,
-					stickmanpos.transform.position.z);
+				stickprison2.transform.position=stickmanpos.transform.position;
 				stickprison2.transform.rotation=stickmanpos.transform.rotation;
 				
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("StickMan3");

@@ -150,11 +150,7 @@ GameObject.FindWithTag("MainCamera").SendMessageUpwards("StickMan4");
 				JoystickEvent.stickmancounter++;
 				arrow4.SetActive (true);
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("StickMan4");
-				stickprison3.transform.position=new Vector3( 
-				
-					stickmanpos.transform.position.x,
-					stickmanpos.transform.position.y,
-					stickmanpos.transform.position.z);
+				stickprison3.transform.position=stickmanpos.transform.position;
 				stickprison3.transform.rotation=stickmanpos.transform.rotation;
                 destination4.SetActive (true);
                 joystick4.SetActive (true);

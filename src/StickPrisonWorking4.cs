@@ -121,11 +121,7 @@ public class StickPrisonWorking4 : MonoBehaviour {
 				arrow4.SetActive (false);
 				JoystickEvent.stickmancounter++;
                 
-				stickprison4.transform.position=new Vector3( 
-                
-					stickmanpos.transform.position.x,
-					stickmanpos.transform.position.y,
-					stickmanpos.transform.position.z);
+				stickprison4.transform.position=stickmanpos.transform.position;
 				stickprison4.transform.rotation=stickmanpos.transform.rotation;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("Heli");
 				jaildestination.SetActive (true);

@@ -11,7 +11,7 @@ public class PlaneWork : MonoBehaviour
 {
     RaycastHit hit;
     RaycastHit lefthit;
-    RaycastHit ritehit;
+    RaycastHit righthit;
     RaycastHit backhit;
     Vector3 frontoffSets;
     Vector3 backoffsets;
@@ -87,18 +87,18 @@ public class PlaneWork : MonoBehaviour
                 StartCoroutine("LevelFailed");
             }
         }
-        if (Physics.Raycast(raycuberight.transform.position + rightoffsets, right, out ritehit, 20))
+        if (Physics.Raycast(raycuberight.transform.position + rightoffsets, right, out righthit, 20))
         {
-            if (ritehit.collider.tag == "Destination")
+            if (righthit.collider.tag == "Destination")
             {
                 
-                ritehit.transform.gameObject.SetActive(false);
+                righthit.transform.gameObject.SetActive(false);
                 arrowplane.SetActive(false);
                 StartCoroutine("LevelComplete");
             }
-            if (ritehit.collider.tag != "Destination" && ritehit.collider.tag != "Ground" && ritehit.collider.tag != "Player")
+            if (righthit.collider.tag != "Destination" && righthit.collider.tag != "Ground" && righthit.collider.tag != "Player")
             {
-                print(ritehit.collider.name);
+                print(righthit.collider.name);
                 StartCoroutine("LevelFailed");
             }
         }
